@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+
+namespace InfoCenter.Agent.Helpers
+{
+    internal static class Logger
+    {
+        /// <summary>
+        /// The log sits beside the executable and grows without limit.
+        /// </summary>
+        private static string FullPath = AppDomain.CurrentDomain.BaseDirectory + @"log.txt";
+
+        public static void Debug(string str)
+        {
+            DebugFormat(str);
+        }
+
+        /// <summary>
+        /// The message is passed through String.Format, so literal braces in str throw
+        /// FormatException.
+        /// </summary>
+        public static void DebugFormat(string str, params object[] args)
+        {
+            // The file is opened per call, and concurrent writers may fail on the file lock.
+            using (StreamWriter w = File.AppendText(FullPath))
+            {
+                w.WriteLine("{0}: {1}", DateTime.Now.ToLongTimeString(), String.Format(str, args));
+            }
+        }
+
+        public static void Fatal(string str)
+        {
+            DebugFormat(str);
+        }
+    }
+}

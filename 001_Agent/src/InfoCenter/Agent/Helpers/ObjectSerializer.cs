@@ -1,0 +1,71 @@
+using System.IO;
+using System.Text;
+using System.Xml.Serialization;
+using System.Xml;
+
+namespace InfoCenter.Agent.Helpers
+{
+    public static class ObjectSerializer
+    {
+        #region Serialization
+
+        /// <summary>
+        /// Returns an empty string for null input or any serialization failure, so callers cannot
+        /// tell the two apart.
+        /// </summary>
+        public static string ObjToXmlStr(object obj)
+        {
+			if (obj==null)
+				return string.Empty;
+            // The serializer is built from the runtime type, so a List of Process produces an
+            // ArrayOfProcess root.
+            XmlSerializer xmlSerializer = new XmlSerializer(obj.GetType());
+            MemoryStream memoryStream = new MemoryStream();
+            string thexData;
+            try
+            {
+                //Create a new XmlTextWriter, convert to UTF8
+                XmlTextWriter xml = new XmlTextWriter(memoryStream, Encoding.UTF8);
+                xmlSerializer.Serialize(xml, obj);
+                memoryStream = (MemoryStream)xml.BaseStream;
+                // Encoding.UTF8 on the writer emits a byte order mark, so the returned string
+                // begins with U+FEFF.
+                thexData = Encoding.UTF8.GetString(memoryStream.ToArray());
+            }
+            //If fails, return an empty string.
+            catch
+            {
+                thexData = string.Empty;
+            }
+
+            return thexData;
+        }
+
+        #endregion Serialization
+
+        #region Deserialization
+
+        /// <summary>
+        /// Returns default(T) for null or empty input and for any parse failure.
+        /// </summary>
+        public static T XmlStrToObj<T>(string xmlStr)
+        {
+            if (string.IsNullOrEmpty(xmlStr))
+                return default(T);
+            try
+            {
+                XmlSerializer xmlSerializer = new XmlSerializer(typeof(T));
+                MemoryStream memoryStream = new MemoryStream(Encoding.UTF8.GetBytes(xmlStr));
+                T returnedObject = (T)xmlSerializer.Deserialize(memoryStream);
+                return returnedObject;
+            }
+            //On Error
+            catch
+            {
+                return default(T);
+            }
+        }
+
+        #endregion Deserialization
+    }
+}

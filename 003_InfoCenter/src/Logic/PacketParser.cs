@@ -38,7 +38,7 @@ namespace InfoCenter.Logic
             var unzipProcesses = Archiver.Decompress(compressedProcesses);
             var existingComp = computers.FindOne(c => c.Name == compName);
             if(existingComp == null) return;
-            processes.Remove(p => p.Name == compName);
+            processes.Remove(p => p.Host.Name == compName);
             var processesList = ObjectSerializer.XmlStrToObj<Agent.Entities.Process[]>(unzipProcesses).ToList();
             foreach (var process in processesList)
             {

@@ -42,7 +42,7 @@ namespace InfoCenter.Agent
 		private void InitializeComponent()
 		{
 			components = new System.ComponentModel.Container();
-			this.ServiceName = "InfoCenter agent";
+			this.ServiceName = "InfoAgent";
 		}
 
 		protected override void OnStart(string[] args)

@@ -8,7 +8,7 @@ namespace InfoCenter.Agent.Helpers
         /// <summary>
         /// The log sits beside the executable and grows without limit.
         /// </summary>
-        private static string FullPath = AppDomain.CurrentDomain.BaseDirectory + @"log.txt";
+        private static string FullPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"log.txt");
 
         public static void Debug(string str)
         {

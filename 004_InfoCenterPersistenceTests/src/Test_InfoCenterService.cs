@@ -61,5 +61,11 @@ namespace InfoCenter.Persistence.Tests
             Assert.IsNull(computers.FindOne(c => c.Name == "NeverReported"));
             Assert.IsEmpty(StoredProcessNames("NeverReported"));
         }
+
+        [Test]
+        public void ReportIsXmlThatAParserLoads()
+        {
+            new System.Xml.XmlDocument().LoadXml(ObjectSerializer.ObjToXmlStr(new Agent.Entities.Computer { Name = "Parsed1" }));
+        }
     }
 }

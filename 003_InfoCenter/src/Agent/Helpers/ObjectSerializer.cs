@@ -17,7 +17,7 @@ namespace InfoCenter.Agent.Helpers
             {
                 try
                 {
-                    using (var xmlWriter = new XmlTextWriter(memoryStream, Encoding.UTF8))
+                    using (var xmlWriter = new XmlTextWriter(memoryStream, new UTF8Encoding(false)))
                     {
                         serializer.Serialize(xmlWriter, obj);
                         var resultStream = (MemoryStream)xmlWriter.BaseStream;

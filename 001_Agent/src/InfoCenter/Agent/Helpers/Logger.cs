@@ -9,10 +9,11 @@ namespace InfoCenter.Agent.Helpers
         /// The log sits beside the executable and grows without limit.
         /// </summary>
         private static string FullPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"log.txt");
+        private static readonly object Sync = new object();
 
         public static void Debug(string str)
         {
-            DebugFormat(str);
+            DebugFormat("{0}", str);
         }
 
         /// <summary>
@@ -21,7 +22,8 @@ namespace InfoCenter.Agent.Helpers
         /// </summary>
         public static void DebugFormat(string str, params object[] args)
         {
-            // The file is opened per call, and concurrent writers may fail on the file lock.
+            // The file is opened per call, one thread at a time.
+            lock (Sync)
             using (StreamWriter w = File.AppendText(FullPath))
             {
                 w.WriteLine("{0}: {1}", DateTime.Now.ToLongTimeString(), String.Format(str, args));
@@ -30,7 +32,7 @@ namespace InfoCenter.Agent.Helpers
 
         public static void Fatal(string str)
         {
-            DebugFormat(str);
+            DebugFormat("{0}", str);
         }
     }
 }

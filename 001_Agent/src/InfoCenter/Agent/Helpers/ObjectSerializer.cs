@@ -24,12 +24,10 @@ namespace InfoCenter.Agent.Helpers
             string thexData;
             try
             {
-                //Create a new XmlTextWriter, convert to UTF8
-                XmlTextWriter xml = new XmlTextWriter(memoryStream, Encoding.UTF8);
+                //Create a new XmlTextWriter, convert to UTF8 without a byte order mark
+                XmlTextWriter xml = new XmlTextWriter(memoryStream, new UTF8Encoding(false));
                 xmlSerializer.Serialize(xml, obj);
                 memoryStream = (MemoryStream)xml.BaseStream;
-                // Encoding.UTF8 on the writer emits a byte order mark, so the returned string
-                // begins with U+FEFF.
                 thexData = Encoding.UTF8.GetString(memoryStream.ToArray());
             }
             //If fails, return an empty string.

@@ -21,22 +21,21 @@ namespace InfoCenter.Agent.Helpers
             // ArrayOfProcess root.
             XmlSerializer xmlSerializer = new XmlSerializer(obj.GetType());
             MemoryStream memoryStream = new MemoryStream();
-            string thexData;
+            string xmlString;
             try
             {
                 //Create a new XmlTextWriter, convert to UTF8 without a byte order mark
                 XmlTextWriter xml = new XmlTextWriter(memoryStream, new UTF8Encoding(false));
                 xmlSerializer.Serialize(xml, obj);
-                memoryStream = (MemoryStream)xml.BaseStream;
-                thexData = Encoding.UTF8.GetString(memoryStream.ToArray());
+                xmlString = Encoding.UTF8.GetString(memoryStream.ToArray());
             }
             //If fails, return an empty string.
             catch
             {
-                thexData = string.Empty;
+                xmlString = string.Empty;
             }
 
-            return thexData;
+            return xmlString;
         }
 
         #endregion Serialization
@@ -54,8 +53,7 @@ namespace InfoCenter.Agent.Helpers
             {
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(T));
                 MemoryStream memoryStream = new MemoryStream(Encoding.UTF8.GetBytes(xmlStr));
-                T returnedObject = (T)xmlSerializer.Deserialize(memoryStream);
-                return returnedObject;
+                return (T)xmlSerializer.Deserialize(memoryStream);
             }
             //On Error
             catch

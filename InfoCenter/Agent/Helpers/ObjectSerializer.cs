@@ -20,8 +20,7 @@ namespace InfoCenter.Agent.Helpers
                     using (var xmlWriter = new XmlTextWriter(memoryStream, new UTF8Encoding(false)))
                     {
                         serializer.Serialize(xmlWriter, obj);
-                        var resultStream = (MemoryStream)xmlWriter.BaseStream;
-                        return Encoding.UTF8.GetString(resultStream.ToArray());
+                        return Encoding.UTF8.GetString(memoryStream.ToArray());
                     }
                 }
                 catch 
